@@ -50,11 +50,33 @@ namespace BeldeRio
             if (IsUnregistered() != 0)
             {
                 this.timerTrial.Enabled = true;
+                RadiosStructure.APP_USER_REGISTRED = false;
             }
             else
             {
                 this.timerTrial.Enabled = false;
+                RadiosStructure.APP_USER_REGISTRED = true;
             }
+        }
+
+        /// <summary>
+        /// Reads the setup values that Options saves, then opens the main window.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            RadiosStructure.APP_USER_BLOCK = "1".Equals(LoadDataFromSetup.getSetupData("APP_USER_BLOCK"));
+            RadiosStructure.APP_ADMIN_MODE = "1".Equals(LoadDataFromSetup.getSetupData("APP_ADMIN_MODE"));
+            RadiosStructure.APP_ADULT_WARNING = "1".Equals(LoadDataFromSetup.getSetupData("APP_ADULT_WARNING"));
+            if (LoadDataFromSetup.getSetupData("APP_USER_PIN") != null)
+            {
+                RadiosStructure.APP_USER_PIN = LoadDataFromSetup.getSetupData("APP_USER_PIN");
+            }
+            if (RadiosStructure.APP_ADULT_WARNING)
+            {
+                MessageBox.Show("This program can show adult content. Block it behind your PIN in Options.", "Satellite TV To PC");
+            }
+            Application.Run(new FormMain());
         }
 
         /// <summary>
@@ -316,6 +338,7 @@ namespace BeldeRio
                 // endShow is set before the modal dialog, so GetEndShow already reports true while
                 // the dialog is open.
                 endShow = true;
+                RadiosStructure.APP_USER_EXPIRED = GetEndShow();
                 this.timerTrial.Enabled = false;
                 new FormRegister().ShowDialog();
             }

@@ -110,12 +110,14 @@ namespace BeldeRio
 
 		private void buttonSaveNewPIN_Click(object sender, System.EventArgs e)
 		{
-			
+			LoadDataFromSetup.saveSetuData("APP_USER_PIN",this.textBoxPINC2.Text);
+			RadiosStructure.APP_USER_PIN=this.textBoxPINC2.Text;
 		}
 
 		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
 		{
-		
+			LoadDataFromSetup.saveSetuData("APP_ADULT_WARNING",this.checkBox1.Checked ? "1" : "0");
+			RadiosStructure.APP_ADULT_WARNING=this.checkBox1.Checked;
 		}
 
 		/// <summary>
@@ -157,6 +159,7 @@ namespace BeldeRio
 			// checkBoxBlock_CheckedChanged, which writes the value straight back to the setup, so
 			// opening the dialog rewrites APP_USER_BLOCK.
 			this.checkBoxBlock.Checked=RadiosStructure.APP_USER_BLOCK;
+			this.checkBox1.Checked=RadiosStructure.APP_ADULT_WARNING;
 			
 		}
 
@@ -443,9 +446,12 @@ namespace BeldeRio
 			this.ResumeLayout(false);
 		}
 
+		/// <summary>
+		/// Save New PIN needs the old PIN and the new one typed twice alike.
+		/// </summary>
 		private void textBoxPINC_TextChanged(object sender, System.EventArgs e)
 		{
-		
+			this.buttonSaveNewPIN.Enabled=!this.textBoxPINC1.Text.Equals("") && !this.textBoxPINC2.Text.Equals("") && this.textBoxPINC2.Text.Equals(this.textBoxPINC3.Text);
 		}
 	}
 }

@@ -4,6 +4,7 @@ namespace BeldeRio
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
+	using BeldeRio.XML;
 
 	/// <summary>
 	/// Summary description for FormPIN.
@@ -344,7 +345,7 @@ namespace BeldeRio
 			else
 			{
 				this.adultPINenter = this.textBoxPIN.Text;
-				this.buttonOK.Enabled = false;
+				this.buttonOK.Enabled = this.adultPINenter.Equals(RadiosStructure.APP_USER_PIN);
 			}
 		}
 

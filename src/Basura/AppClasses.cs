@@ -361,7 +361,7 @@ namespace BeldeRio.Basura
                     onmousedown = lines[i + 6];
 
 
-                    if (f && LoadDataFromXML.searchForChannel(href, RadiosStructure.TABLE_TV_NAME) != null)
+                    if (f && LoadDataFromXML.searchForChannel(href, RadiosStructure.TABLE_TV_NAME) == null)
                     {
                         LoadDataFromXML.SaveToXML(RadiosStructure.TABLE_TV_NAME, web, href, country, name, onmousedown, "General","");
                         f = false;

@@ -132,13 +132,12 @@ public class LoadDataFromXML
                 string tcou = dr[RadiosStructure.TABLE_COLUMNS_COUNTRY].ToString();
                 string turl = dr[RadiosStructure.TABLE_COLUMNS_URL].ToString();
                 // The split USA country buckets and the UK label are merged into single display
-                // names for the export. The UK match includes the trailing ")" because it has to
-                // equal the stored country text exactly.
+                // names for the export. The UK match has to equal the stored country text exactly.
                 if (tcou == "USA (A-G)" || tcou =="USA (H-P)"|| tcou =="USA (Q-Z)")
                 {
                     tcou="USA";
                 }
-                if (tcou == "U. KINGDOM)" ) tcou ="United Kingdom";
+                if (tcou == "U. KINGDOM" ) tcou ="United Kingdom";
 
                 retVal = retVal + "<tr><td><font color='#00FF00'><b>(" + tcou +")-</b></font></b>" + tname + "<b></td></tr>";
                 i++;
@@ -293,7 +292,7 @@ public class LoadDataFromXML
             {
                 scountry = "USA";
             }
-            if (scountry == "U. KINGDOM)") scountry = "United Kingdom"; 
+            if (scountry == "U. KINGDOM") scountry = "United Kingdom"; 
             xr = xr + "<table>" + Environment.NewLine;
             xr = xr + "<tr>" + Environment.NewLine;
             xr = xr + "<td width='5%'>&nbsp;</td>";
