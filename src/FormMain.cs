@@ -448,7 +448,16 @@ namespace BeldeRio
                     Uri siteUri;
                     if (Uri.TryCreate(type, UriKind.Absolute, out siteUri) && ((siteUri.Scheme == Uri.UriSchemeHttp) || (siteUri.Scheme == Uri.UriSchemeHttps)))
                     {
-                        Process.Start(siteUri.AbsoluteUri);
+                        try
+                        {
+                            Process.Start(siteUri.AbsoluteUri);
+                        }
+                        catch (Win32Exception)
+                        {
+                            // Mono on Linux cannot open a web address through the shell; the
+                            // desktop's xdg-open can.
+                            Process.Start("xdg-open", siteUri.AbsoluteUri);
+                        }
                     }
                     this.userControlBottom1.user_setOtherData(e.Node.Text, type, str4, str5);
                 }

@@ -60,7 +60,7 @@ namespace BeldeRio.Tests
 			{
 				try { body(); }
 				catch (Exception ex) { error = ex; }
-				foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+				foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Close();
 			});
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.Start();
