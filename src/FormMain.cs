@@ -68,9 +68,10 @@ namespace BeldeRio
             RadiosStructure.APP_USER_BLOCK = "1".Equals(LoadDataFromSetup.getSetupData("APP_USER_BLOCK"));
             RadiosStructure.APP_ADMIN_MODE = "1".Equals(LoadDataFromSetup.getSetupData("APP_ADMIN_MODE"));
             RadiosStructure.APP_ADULT_WARNING = "1".Equals(LoadDataFromSetup.getSetupData("APP_ADULT_WARNING"));
-            if (LoadDataFromSetup.getSetupData("APP_USER_PIN") != null)
+            string pin = LoadDataFromSetup.getSetupData("APP_USER_PIN");
+            if (pin != null)
             {
-                RadiosStructure.APP_USER_PIN = LoadDataFromSetup.getSetupData("APP_USER_PIN");
+                RadiosStructure.APP_USER_PIN = pin;
             }
             if (RadiosStructure.APP_ADULT_WARNING)
             {
