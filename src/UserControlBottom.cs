@@ -129,7 +129,7 @@ namespace BeldeRio
 			this.toolBar1.Dock = System.Windows.Forms.DockStyle.Top;
 			this.toolBar1.Location = new System.Drawing.Point(0, 0);
 			this.toolBar1.Name = "toolBar1";
-			this.toolBar1.Size = new System.Drawing.Size(605, 28);
+			this.toolBar1.Size = new System.Drawing.Size(605, 40);
 			this.toolBar1.TabIndex = 0;
 			this.toolBar1.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.toolBar1_ButtonClick);
 			// 
@@ -167,7 +167,7 @@ namespace BeldeRio
 			// 
 			// trackBarVolume
 			// 
-			this.trackBarVolume.Location = new System.Drawing.Point(464, 32);
+			this.trackBarVolume.Location = new System.Drawing.Point(464, 42);
 			this.trackBarVolume.Maximum = 100;
 			this.trackBarVolume.Name = "trackBarVolume";
 			this.trackBarVolume.Size = new System.Drawing.Size(136, 42);
@@ -177,42 +177,42 @@ namespace BeldeRio
 			// 
 			// labelName
 			// 
-			this.labelName.Location = new System.Drawing.Point(8, 32);
+			this.labelName.Location = new System.Drawing.Point(8, 42);
 			this.labelName.Name = "labelName";
 			this.labelName.Size = new System.Drawing.Size(280, 16);
 			this.labelName.TabIndex = 1;
 			// 
 			// labelAddress
 			// 
-			this.labelAddress.Location = new System.Drawing.Point(8, 48);
+			this.labelAddress.Location = new System.Drawing.Point(8, 58);
 			this.labelAddress.Name = "labelAddress";
 			this.labelAddress.Size = new System.Drawing.Size(280, 16);
 			this.labelAddress.TabIndex = 2;
 			// 
 			// labelResume
 			// 
-			this.labelResume.Location = new System.Drawing.Point(8, 64);
+			this.labelResume.Location = new System.Drawing.Point(8, 74);
 			this.labelResume.Name = "labelResume";
 			this.labelResume.Size = new System.Drawing.Size(280, 16);
 			this.labelResume.TabIndex = 3;
 			// 
 			// labelSchedule
 			// 
-			this.labelSchedule.Location = new System.Drawing.Point(296, 32);
+			this.labelSchedule.Location = new System.Drawing.Point(296, 42);
 			this.labelSchedule.Name = "labelSchedule";
 			this.labelSchedule.Size = new System.Drawing.Size(160, 16);
 			this.labelSchedule.TabIndex = 4;
 			// 
 			// labelStatus
 			// 
-			this.labelStatus.Location = new System.Drawing.Point(296, 48);
+			this.labelStatus.Location = new System.Drawing.Point(296, 58);
 			this.labelStatus.Name = "labelStatus";
 			this.labelStatus.Size = new System.Drawing.Size(160, 16);
 			this.labelStatus.TabIndex = 5;
 			// 
 			// progressBar1
 			// 
-			this.progressBar1.Location = new System.Drawing.Point(296, 68);
+			this.progressBar1.Location = new System.Drawing.Point(296, 76);
 			this.progressBar1.Name = "progressBar1";
 			this.progressBar1.Size = new System.Drawing.Size(160, 12);
 			this.progressBar1.TabIndex = 7;

@@ -36,7 +36,7 @@ namespace BeldeRio.XML
 		public const string APP_FILE_NAME_WEBS = "webs.xml";
 		public const string APP_FILE_NAME_SETUP = "setup.xml";
 
-		public static Color APP_BACKCOLOR_FRAME = Color.Black;
+		public static Color APP_BACKCOLOR_FRAME = Color.Gray;
 		public static Color APP_BACKCOLOR_BODY = Color.FromArgb(0x40, 0x40, 0x40);
 
 		public const string APP_ONLINE_MEDIAGUIDE_FREE = "http://www.media-portal.example/guide.php";
