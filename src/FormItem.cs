@@ -506,7 +506,7 @@ namespace BeldeRio
 				
 				if ( _DataToEdit != null )
 				{
-					string tempGenre = comboBoxGenre.Text;
+					string tempGenre = genre;
 					string version = LoadDataFromXML.parseXMLField( _DataToEdit, RadiosStructure.TABLE_COLUMNS_VER );
 					string fileName = LoadDataFromXML.parseXMLField( _DataToEdit, RadiosStructure.TABLE_COLUMNS_FILE );
 					
@@ -532,6 +532,7 @@ namespace BeldeRio
 			catch(Exception asd)
 			{
 				MessageBox.Show( asd.Message );
+				this.DialogResult = DialogResult.None;
 			}
 		}
 

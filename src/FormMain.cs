@@ -379,7 +379,7 @@ namespace BeldeRio
             if (buttonTag.Equals("Full"))
             {
                 // Fullscreen is only entered while playing. Otherwise the click does nothing.
-                if (this.axWindowsMediaPlayer1.uiMode == "full")
+                if (this.axWindowsMediaPlayer1.fullScreen)
                 {
                     this.axWindowsMediaPlayer1.fullScreen = false;
                 }
@@ -628,11 +628,14 @@ namespace BeldeRio
                                     this.userControlMenuLeft1.USER_reloadData();
                                 }
                             }
+                            item.Dispose();
                         }
                     }
                     if (buttonTag.Equals("About"))
                     {
-                        new FormAbout().ShowDialog();
+                        FormAbout about = new FormAbout();
+                        about.ShowDialog();
+                        about.Dispose();
                     }
                     if (buttonTag.Equals("New"))
                     {
@@ -641,6 +644,7 @@ namespace BeldeRio
                         {
                             this.userControlMenuLeft1.USER_reloadData();
                         }
+                        item2.Dispose();
                     }
                     if (buttonTag.Equals("Web"))
                     {
@@ -649,6 +653,7 @@ namespace BeldeRio
                         {
                             this.userControlMenuLeft1.USER_reloadData();
                         }
+                        update.Dispose();
                     }
                     if (buttonTag.Equals("Remove"))
                     {
@@ -678,6 +683,7 @@ namespace BeldeRio
                             this.userControlMenuLeft1.User_repaint();
                             this.userControlBottom1.User_repaint();
                         }
+                        options.Dispose();
                     }
                     if (buttonTag.Equals("AddFavorites"))
                     {
@@ -699,8 +705,9 @@ namespace BeldeRio
                     }
                 }
             }
-            catch
+            catch (Exception exception)
             {
+                MessageBox.Show(exception.Message);
             }
         }
 

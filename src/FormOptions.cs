@@ -71,6 +71,7 @@ namespace BeldeRio
 			}
 			else
 				this.checkBoxBlock.Enabled=false;
+			f.Dispose();
 		}
 		
 		
@@ -82,6 +83,7 @@ namespace BeldeRio
 			{
 				this.textBoxPINC1.Text=f.USER_PinEntered;
 			}
+			f.Dispose();
 		}
 
 		private void buttonPinC2_Click(object sender, System.EventArgs e)
@@ -95,6 +97,7 @@ namespace BeldeRio
 			{
 				this.textBoxPINC2.Text=f.USER_PinEntered;
 			}
+			f.Dispose();
 		}
 		private void buttonPinC3_Click(object sender, System.EventArgs e)
 		{
@@ -105,6 +108,7 @@ namespace BeldeRio
 			{
 				this.textBoxPINC3.Text=f.USER_PinEntered;
 			}
+			f.Dispose();
 		}
 		
 

@@ -352,6 +352,7 @@ namespace BeldeRio
 		private void labelClear_Click(object sender, System.EventArgs e)
 		{
 			this.textBoxPIN.Text = "";
+			this.buttonOK.Enabled = false;
 		}
 
 		private void labelChange_Click(object sender, System.EventArgs e)

@@ -146,11 +146,6 @@ namespace AxWMPLib
 			get { return this.statusText; }
 		}
 
-		public string uiMode
-		{
-			get { return this.full ? "full" : "none"; }
-		}
-
 		public bool fullScreen
 		{
 			get { return this.full; }

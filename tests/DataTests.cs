@@ -152,9 +152,6 @@ namespace BeldeRio.Tests
 		{
 			CopyCatalog();
 			LoadDataFromXML.jobs_getAllChannelsByCountry();
-			// The export never closes its writer: let the collector close it.
-			GC.Collect();
-			GC.WaitForPendingFinalizers();
 			string text = File.ReadAllText("tvbar3.txt");
 			Assert.Contains("United Kingdom *", text);
 			Assert.Contains("Morning Post<a href='http://post.example' target='_blank' > web</a><a href='http://post.example' > Play</a>", text);
@@ -198,7 +195,7 @@ namespace BeldeRio.Tests
 		{
 			File.WriteAllText("a.wmv", "");
 			TreeNode node = new TreeNode();
-			Assert.Equal(5, GameDataFromXML.LoadFolder_Local(node, folder));
+			Assert.Equal(1, GameDataFromXML.LoadFolder_Local(node, folder));
 			Assert.Equal("a.wmv", node.Nodes[0].Text);
 			Assert.Equal(Path.Combine(folder, "a.wmv"), LoadDataFromXML.parseXMLField(node.Nodes[0].Tag.ToString(), RadiosStructure.TABLE_COLUMNS_URL));
 		}

@@ -50,7 +50,7 @@ namespace BeldeRio.Tests
 		public void RadioAndNewspaperPagesAddTheirRows()
 		{
 			File.WriteAllText("SPAIN.txt", "<td class=\"cell\" valign=\"top\"><a href=\"http://uno.example\"><b>Radio Uno</b></a></td>\n\n\n\n<td>Windows Media</td>\n\n<td><a href=\"mms://media.example/radiouno\">Listen</a></td>\n\n<td>Hits all day</td>\n\n\n");
-			File.WriteAllText("FRANCE.txt", "<ul>\n<li><a href=\"http://journal.example\">Le Journal</a></li>\n</ul>\n");
+			File.WriteAllText("FRANCE.txt", new string('\n', 90000) + "<ul>\n<li><a href=\"http://journal.example\">Le Journal</a></li>\n</ul>\n");
 			Sta(() =>
 			{
 				FormMain form = Open();

@@ -152,7 +152,17 @@ namespace BeldeRio.Tests
 		{
 			Sta(() =>
 			{
+				File.WriteAllText("games.xml", "<NewDataSet><Games>");
 				FormMain form = Open();
+				Dialogs(() => Top(form, "New"), item =>
+				{
+					Get<TextBox>(item, "textBoxUrl").Text = "http://games.example/chess";
+					Get<TextBox>(item, "textBoxName").Text = "Chess";
+					Get<ComboBox>(item, "comboBoxCategories").SelectedItem = RadiosStructure.TABLE_ONDEMAND_GAMES;
+					Assert.NotEqual("Saved OK", TextOf(Dialogs(Get<Button>(item, "buttonSave").PerformClick).Single()));
+					Assert.Equal(DialogResult.None, item.DialogResult);
+					item.Close();
+				});
 				Dialogs(() => Top(form, "New"), item =>
 				{
 					Button save = Get<Button>(item, "buttonSave");
@@ -184,6 +194,9 @@ namespace BeldeRio.Tests
 				});
 				Assert.Equal("Movie Max HD", node.Text);
 				Assert.Equal("USA (A-G): Movie Max HD", LoadDataFromXML.searchForChannel("http://media.example/moviemax.asx", RadiosStructure.TABLE_TV_NAME));
+				TreeNode jazz = Select(form, "OnDemand", "Free Music", "Jazz/Blues", "Jazz Session");
+				Dialogs(() => Top(form, "Properties"), item => Dialogs(Get<Button>(item, "buttonSave").PerformClick));
+				Assert.Equal("Free Music\\Jazz/Blues", LoadDataFromXML.parseXMLField(jazz.Tag.ToString(), RadiosStructure.TABLE_COLUMNS_GENRE));
 			});
 		}
 
@@ -216,6 +229,10 @@ namespace BeldeRio.Tests
 				Assert.Equal("http://media.example/moviemax.asx", Player(form));
 				Assert.False(Get<ToolBarButton>(Get<Control>(form, "userControlTopMenu1"), "toolBarButtonFavorites").Enabled);
 				Assert.True(Get<ToolBarButton>(Get<Control>(form, "userControlTopMenu1"), "toolBarButtonRemove").Enabled);
+				Dialogs(() => Top(form, "Remove"), box => box.DialogResult = DialogResult.OK);
+				Select(form, "All TV's", "Movie Max");
+				Tool(Bottom(form), "Favorites");
+				Select(form, "Favorites", "Movie Max");
 			});
 		}
 

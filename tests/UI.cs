@@ -79,6 +79,7 @@ namespace BeldeRio.Tests
 		{
 			List<Form> before = Application.OpenForms.Cast<Form>().ToList();
 			List<Form> seen = new List<Form>();
+			Exception error = null;
 			int level = ++depth;
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			timer.Interval = 50;
@@ -90,8 +91,16 @@ namespace BeldeRio.Tests
 					if (form.Visible && (form.Modal || !before.Contains(form)) && !seen.Contains(form))
 					{
 						seen.Add(form);
-						if (seen.Count <= answers.Length) answers[seen.Count - 1](form);
-						else form.Close();
+						try
+						{
+							if (seen.Count <= answers.Length) answers[seen.Count - 1](form);
+							else form.Close();
+						}
+						catch (Exception ex)
+						{
+							error = error ?? ex;
+							form.Close();
+						}
 						return;
 					}
 				}
@@ -99,6 +108,7 @@ namespace BeldeRio.Tests
 			timer.Start();
 			try { act(); }
 			finally { timer.Stop(); timer.Dispose(); depth--; }
+			if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
 			return seen;
 		}
 

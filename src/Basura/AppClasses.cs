@@ -81,6 +81,7 @@ namespace BeldeRio.Basura
                         {
                             int pos2 = pos + key.Length + 1;
                             int pos3 = line1.IndexOf(">", pos2) - 1;
+                            if (pos3 < pos2) continue;
                             url = line.Substring(pos2, pos3 - pos2);
 
                             name = url;
@@ -99,6 +100,7 @@ namespace BeldeRio.Basura
             catch (Exception ex)
             {
                 string mess = ex.Message;
+                MessageBox.Show(mess);
             }
 
         }
@@ -112,7 +114,7 @@ namespace BeldeRio.Basura
 
             int len1 = srObj1.ReadBlock(data, 0, len);
             Console.Write("Total Bytes Read = " + len1 + "\n");
-            string datastr = new string(data);
+            string datastr = new string(data, 0, len1) + srObj1.ReadToEnd();
 
             srObj1.Close();
             return datastr;
@@ -146,7 +148,7 @@ namespace BeldeRio.Basura
             int pos1 = sline.IndexOf(">") + 1;
             int pos2 = sline.IndexOf("</td>");
             string des = "";
-            if (pos1>0)
+            if (pos1>0 && pos2>=pos1)
             {
                 des = sline.Substring(pos1, pos2 - pos1);
             }
@@ -236,7 +238,7 @@ namespace BeldeRio.Basura
                 {
                     f = getWebName(line, posStart, out web, out name);
                 }
-                if (f)
+                if (f && i + 8 < lines.Length)
                 {
                     f = getUrl(lines[i + 6], out url, lines[i + 4]);
                     if (f)
@@ -258,7 +260,7 @@ namespace BeldeRio.Basura
 
             int len1 = srObj1.ReadBlock(data, 0, len);
             Console.Write("Total Bytes Read = " + len1 + "\n");
-            string datastr = new string(data);
+            string datastr = new string(data, 0, len1) + srObj1.ReadToEnd();
 
             srObj1.Close();
             return datastr;
@@ -353,7 +355,7 @@ namespace BeldeRio.Basura
                 string line = lines[i].Trim();
 
                 int pos1 = line.IndexOf("#");
-                if (pos1 >-1)
+                if (pos1 >-1 && i + 6 < lines.Length)
                 {
                     country = line.Substring(pos1+1, line.Length - pos1-1);
                     f = getWebName(lines[i + 2], out name, out web);
@@ -378,8 +380,9 @@ namespace BeldeRio.Basura
             FileStream fsObj1 = new FileStream(FileName, FileMode.OpenOrCreate, FileAccess.Read);
             StreamReader srObj1 = new StreamReader(fsObj1);
 
-            Console.Write("Total Bytes Read = " + srObj1.ReadBlock(data, 0, len) + "\n");
-            string datastr = new string(data);
+            int len1 = srObj1.ReadBlock(data, 0, len);
+            Console.Write("Total Bytes Read = " + len1 + "\n");
+            string datastr = new string(data, 0, len1) + srObj1.ReadToEnd();
 
             srObj1.Close();
             return datastr;

@@ -268,8 +268,7 @@ public class LoadDataFromXML
     }
     /// <summary>
     /// Exports the web entries of every country as HTML tables to tvbar3.txt in the working
-    /// directory. Each run appends at the end of the file, and the writer is flushed but never
-    /// closed.
+    /// directory. Each run appends at the end of the file.
     /// </summary>
     public static void jobs_getAllChannelsByCountry()
     {
@@ -309,6 +308,7 @@ public class LoadDataFromXML
         m_streamWriter.BaseStream.Seek(0, SeekOrigin.End);
         m_streamWriter.Write(xr);
         m_streamWriter.Flush();
+        m_streamWriter.Close();
 
     }
     private static string jobs_getList(string sfile, string country)
@@ -843,9 +843,9 @@ public class LoadDataFromXML
         }
     }
     /// <summary>
-    /// Appends a new entry with version 1. If the category's file does not exist, a table is
-    /// created first. An unrecognised category leaves sfile as "", so the save throws, and the
-    /// error is passed on to the caller.
+    /// Appends a new entry with version 1. If the category's file does not exist or holds no
+    /// table, a table is created first. An unrecognised category leaves sfile as "", so the save
+    /// throws, and the error is passed on to the caller.
     /// </summary>
     public static void SaveToXML(string categorie, string name, string url, string country, string address, string resume, string genre, string sch)
     {
@@ -864,7 +864,7 @@ public class LoadDataFromXML
             {
                 Datos.ReadXml(sfile);
             }
-            else
+            if (Datos.Tables[categorie] == null)
             {
                 // A newly created table has no columns yet; checkColunms must add them before the
                 // row is filled.

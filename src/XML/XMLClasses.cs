@@ -358,6 +358,7 @@ namespace BeldeRio.XML
         }
         static public int LoadFolder_Local(TreeNode fillNode, string path)
         {
+            int count = 0;
             DirectoryInfo dir = new DirectoryInfo(path);
             foreach (System.IO.FileInfo fileInDir in dir.GetFiles("*.*"))
             {
@@ -370,8 +371,9 @@ namespace BeldeRio.XML
                 vNode.ImageIndex = 1;
                 vNode.SelectedImageIndex = 1;
                 fillNode.Nodes.Add(vNode);
+                count++;
             }
-            return 5;
+            return count;
         }
         static public int LoadFromXML_Local(TreeNode fillNode)
         {
