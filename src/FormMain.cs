@@ -193,29 +193,29 @@ namespace BeldeRio
             this.axWebBrowser1.BeginInit();
             this.panel2.SuspendLayout();
             this.axWindowsMediaPlayer1.BeginInit();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.panel4.Controls.Add(this.userControlTopMenu1);
             this.panel4.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel4.Location = new System.Drawing.Point(3, 0);
             this.panel4.Name = "panel4";
-            this.panel4.Size = new System.Drawing.Size(805, 0x38);
+            this.panel4.Size = new System.Drawing.Size(805, 56);
             this.panel4.TabIndex = 5;
             this.userControlTopMenu1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.userControlTopMenu1.Location = new System.Drawing.Point(0, 0);
             this.userControlTopMenu1.Name = "userControlTopMenu1";
-            this.userControlTopMenu1.Size = new System.Drawing.Size(805, 0x38);
+            this.userControlTopMenu1.Size = new System.Drawing.Size(805, 56);
             this.userControlTopMenu1.TabIndex = 0;
             this.userControlTopMenu1.User_Event_ToolClickButtom += new ClickToolsBarEventHandler(this.userControlTopMenu1_User_Event_ToolClickButtom);
             this.panel3.Controls.Add(this.userControlMenuLeft1);
             this.panel3.Dock = System.Windows.Forms.DockStyle.Left;
-            this.panel3.Location = new System.Drawing.Point(3, 0x38);
+            this.panel3.Location = new System.Drawing.Point(3, 56);
             this.panel3.Name = "panel3";
-            this.panel3.Size = new System.Drawing.Size(200, 0x180);
+            this.panel3.Size = new System.Drawing.Size(200, 384);
             this.panel3.TabIndex = 6;
             this.userControlMenuLeft1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.userControlMenuLeft1.Location = new System.Drawing.Point(0, 0);
             this.userControlMenuLeft1.Name = "userControlMenuLeft1";
-            this.userControlMenuLeft1.Size = new System.Drawing.Size(200, 0x180);
+            this.userControlMenuLeft1.Size = new System.Drawing.Size(200, 384);
             this.userControlMenuLeft1.TabIndex = 0;
             this.userControlMenuLeft1.User_Event_TreeClickButtom += new ClickTreeEventHandler(this.userControlMenuLeft1_User_Event_TreeClickButtom);
             this.userControlMenuLeft1.User_Event_IsUrl += new ClickTreeEnableMenuEventHandler(this.userControlMenuLeft1_User_Event_IsUrl);
@@ -225,9 +225,9 @@ namespace BeldeRio
             this.panel1.Controls.Add(this.panel2);
             this.panel1.Controls.Add(this.axWindowsMediaPlayer1);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.panel1.Location = new System.Drawing.Point(0xcb, 0x38);
+            this.panel1.Location = new System.Drawing.Point(203, 56);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(0x25d, 0x180);
+            this.panel1.Size = new System.Drawing.Size(605, 384);
             this.panel1.TabIndex = 7;
             this.axWebBrowser1.Anchor = (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right);
             this.axWebBrowser1.ContainingControl = this;
@@ -235,25 +235,25 @@ namespace BeldeRio
             this.axWebBrowser1.Location = new System.Drawing.Point(0, 2);
             this.axWebBrowser1.OcxState = (System.Windows.Forms.AxHost.State)resources.GetObject("axWebBrowser1.OcxState");
             this.axWebBrowser1.Size = new System.Drawing.Size(600, 280);
-            this.axWebBrowser1.TabIndex = 0x26;
+            this.axWebBrowser1.TabIndex = 38;
             this.axWebBrowser1.Visible = false;
             this.axWebBrowser1.BeforeNavigate2 += new AxSHDocVw.DWebBrowserEvents2_BeforeNavigate2EventHandler(this.axWebBrowser1_BeforeNavigate2);
-            this.panel5.BackColor = System.Drawing.Color.FromArgb(0x40, 0x40, 0x40);
+            this.panel5.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
             this.panel5.Dock = System.Windows.Forms.DockStyle.Right;
-            this.panel5.Location = new System.Drawing.Point(0x25a, 0);
+            this.panel5.Location = new System.Drawing.Point(602, 0);
             this.panel5.Name = "panel5";
-            this.panel5.Size = new System.Drawing.Size(3, 0x120);
-            this.panel5.TabIndex = 0x25;
+            this.panel5.Size = new System.Drawing.Size(3, 288);
+            this.panel5.TabIndex = 37;
             this.panel2.Controls.Add(this.userControlBottom1);
             this.panel2.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.panel2.Location = new System.Drawing.Point(0, 0x120);
+            this.panel2.Location = new System.Drawing.Point(0, 288);
             this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(0x25d, 0x60);
+            this.panel2.Size = new System.Drawing.Size(605, 96);
             this.panel2.TabIndex = 4;
             this.userControlBottom1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.userControlBottom1.Location = new System.Drawing.Point(0, 0);
             this.userControlBottom1.Name = "userControlBottom1";
-            this.userControlBottom1.Size = new System.Drawing.Size(0x25d, 0x60);
+            this.userControlBottom1.Size = new System.Drawing.Size(605, 96);
             this.userControlBottom1.TabIndex = 0;
             this.userControlBottom1.ClickVolume_Event += new ClickVolumeEventHandler(this.userControlBottom1_ClickVolume_Event);
             this.userControlBottom1.ClickButton_Event += new ClickButtonEventHandler(this.userControlBottom1_ClickButton_Event);
@@ -264,15 +264,15 @@ namespace BeldeRio
             this.axWindowsMediaPlayer1.Location = new System.Drawing.Point(0, 2);
             this.axWindowsMediaPlayer1.Name = "axWindowsMediaPlayer1";
             this.axWindowsMediaPlayer1.OcxState = (System.Windows.Forms.AxHost.State)resources.GetObject("axWindowsMediaPlayer1.OcxState");
-            this.axWindowsMediaPlayer1.Size = new System.Drawing.Size(0x255, 280);
+            this.axWindowsMediaPlayer1.Size = new System.Drawing.Size(597, 280);
             this.axWindowsMediaPlayer1.TabIndex = 0;
             this.axWindowsMediaPlayer1.PlayStateChange += new AxWMPLib._WMPOCXEvents_PlayStateChangeEventHandler(this.axWindowsMediaPlayer1_PlayStateChange);
             this.axWindowsMediaPlayer1.StatusChange += new EventHandler(this.axWindowsMediaPlayer1_StatusChange);
             this.timerPosition.Enabled = true;
-            this.timerPosition.Interval = 0x3e8;
+            this.timerPosition.Interval = 1000;
             this.timerPosition.Tick += new EventHandler(this.timerPosition_Tick);
             this.timerTrial.Enabled = true;
-            this.timerTrial.Interval = 0x493e0;
+            this.timerTrial.Interval = 300000;
             this.timerTrial.Tick += new EventHandler(this.timerTrial_Tick);
             this.splitter1.BackColor = System.Drawing.SystemColors.ActiveBorder;
             this.splitter1.Location = new System.Drawing.Point(0, 0);
@@ -280,25 +280,25 @@ namespace BeldeRio
             this.splitter1.Size = new System.Drawing.Size(3, 440);
             this.splitter1.TabIndex = 8;
             this.splitter1.TabStop = false;
-            base.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-            base.ClientSize = new System.Drawing.Size(0x328, 440);
-            base.Controls.Add(this.panel1);
-            base.Controls.Add(this.panel3);
-            base.Controls.Add(this.panel4);
-            base.Controls.Add(this.splitter1);
-            base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            base.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
-            base.Name = "FormMain";
+            this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+            this.ClientSize = new System.Drawing.Size(808, 440);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.panel3);
+            this.Controls.Add(this.panel4);
+            this.Controls.Add(this.splitter1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
+            this.Name = "FormMain";
             this.Text = "Satellite TV To PC";
-            base.Closing += new CancelEventHandler(this.FormMain_Closing);
-            base.Load += new EventHandler(this.FormMain_Load);
+            this.Closing += new CancelEventHandler(this.FormMain_Closing);
+            this.Load += new EventHandler(this.FormMain_Load);
             this.panel4.ResumeLayout(false);
             this.panel3.ResumeLayout(false);
             this.panel1.ResumeLayout(false);
             this.axWebBrowser1.EndInit();
             this.panel2.ResumeLayout(false);
             this.axWindowsMediaPlayer1.EndInit();
-            base.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
 
         private void timerPosition_Tick(object sender, EventArgs e)
@@ -571,17 +571,17 @@ namespace BeldeRio
                 {
                     if (buttonTag.Equals("Min"))
                     {
-                        base.WindowState = FormWindowState.Minimized;
+                        this.WindowState = FormWindowState.Minimized;
                     }
                     if (buttonTag.Equals("Max"))
                     {
-                        if (base.WindowState == FormWindowState.Normal)
+                        if (this.WindowState == FormWindowState.Normal)
                         {
-                            base.WindowState = FormWindowState.Maximized;
+                            this.WindowState = FormWindowState.Maximized;
                         }
                         else
                         {
-                            base.WindowState = FormWindowState.Normal;
+                            this.WindowState = FormWindowState.Normal;
                         }
                     }
                     if (buttonTag.Equals("Exit"))
