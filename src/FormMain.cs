@@ -20,7 +20,7 @@ namespace BeldeRio
         private AxSHDocVw.AxWebBrowser axWebBrowser1;
         private AxWMPLib.AxWindowsMediaPlayer axWindowsMediaPlayer1;
         private System.ComponentModel.IContainer components;
-        private bool fisrtTimeHome;
+        private bool firstTimeHome;
         private int intClickCount;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
@@ -43,7 +43,7 @@ namespace BeldeRio
         public FormMain()
         {
             this.intClickCount = 0;
-            this.fisrtTimeHome = true;
+            this.firstTimeHome = true;
             this.InitializeComponent();
             // This has to run after InitializeComponent, which always enables timerTrial. Run
             // earlier, its result would be overwritten.
@@ -86,16 +86,16 @@ namespace BeldeRio
         /// </summary>
         private void axWebBrowser1_BeforeNavigate2(object sender, DWebBrowserEvents2_BeforeNavigate2Event e)
         {
-            string uRL = e.uRL.ToString();
-            string str2 = e.uRL.ToString();
+            string url = e.uRL.ToString();
+            string extension = e.uRL.ToString();
             // Only the last four characters are kept, lower-cased, for the extension tests below.
-            // The "mms:" and "ppp:" prefix tests on str3 are case-sensitive.
-            str2 = str2.Substring(str2.Length - 4, 4);
-            str2 = str2.ToLower();
+            // The "mms:" and "ppp:" prefix tests are case-sensitive.
+            extension = extension.Substring(extension.Length - 4, 4);
+            extension = extension.ToLower();
             // "Adult" matches anywhere in the address and is case-sensitive. With blocking off,
             // the page is swapped for the full adult guide, and the media tests below then run on
             // that new address.
-            if (uRL.IndexOf("Adult") > -1)
+            if (url.IndexOf("Adult") > -1)
             {
                 if (RadiosStructure.APP_USER_BLOCK)
                 {
@@ -103,28 +103,28 @@ namespace BeldeRio
                     MessageBox.Show("Adult Content Is Block");
                     return;
                 }
-                uRL = RadiosStructure.APP_ONLINE_MEDIAGUIDE_ADULTFULL;
+                url = RadiosStructure.APP_ONLINE_MEDIAGUIDE_ADULTFULL;
                 e.cancel = true;
-                this.axWebBrowser1.Navigate(uRL);
+                this.axWebBrowser1.Navigate(url);
             }
-            string str3 = "";
-            if (uRL.Length > 3)
+            string prefix = "";
+            if (url.Length > 3)
             {
-                str3 = uRL.Substring(0, 4);
+                prefix = url.Substring(0, 4);
             }
             // The "videos.php?id=" test uses > 0, so a match at the very start of the address does
             // not count.
-            if ((((uRL.IndexOf("videos.php?id=", 0) > 0) || (str2 == ".wmv")) || (((str2 == ".mp3") || (str2 == ".asf")) || ((((str2 == ".asx") || (str2 == ".wmv")) || (str2 == ".mpg")) || (str3 == "mms:")))) || (str3 == "ppp:"))
+            if ((((url.IndexOf("videos.php?id=", 0) > 0) || (extension == ".wmv")) || (((extension == ".mp3") || (extension == ".asf")) || ((((extension == ".asx") || (extension == ".wmv")) || (extension == ".mpg")) || (prefix == "mms:")))) || (prefix == "ppp:"))
             {
                 // "ppp:" only marks an address to play. It is removed before the address goes to
                 // the player.
-                if (str3 == "ppp:")
+                if (prefix == "ppp:")
                 {
-                    uRL = uRL.Replace("ppp:", "");
+                    url = url.Replace("ppp:", "");
                 }
                 e.cancel = true;
                 this.axWebBrowser1.Visible = false;
-                this.axWindowsMediaPlayer1.URL = uRL;
+                this.axWindowsMediaPlayer1.URL = url;
                 // With autoStart on, setting URL starts playback at once, so the bottom bar
                 // switches to its stop state.
                 if (this.axWindowsMediaPlayer1.settings.autoStart)
@@ -421,33 +421,32 @@ namespace BeldeRio
 
         private void userControlMenuLeft1_User_Event_TreeClickButtom(object sender, TreeViewEventArgs e)
         {
-            string xMLString = e.Node.Tag.ToString();
-            string str2 = "";
-            string type = "";
-            string str4 = "";
-            string str5 = "";
-            string tableName = "";
-            LoadDataFromXML.parseXMLString(xMLString, out str2, out type, out str4, out str5, out tableName);
-            // str2 must be at least 3 characters, because the extension test below reads its last
-            // 3. The PIN dialog only appears when blocking is on and the table name contains
+            string url = "";
+            string address = "";
+            string resume = "";
+            string schedule = "";
+            string genre = "";
+            LoadDataFromXML.parseXMLString(e.Node.Tag.ToString(), out url, out address, out resume, out schedule, out genre);
+            // url must be at least 3 characters, because the extension test below reads its last
+            // 3. The PIN dialog only appears when blocking is on and the genre contains
             // "Adult". Cancelling it ignores the click.
-            if ((((str2 != null) && !str2.Equals("")) && (str2.Length >= 3)) && ((!RadiosStructure.APP_USER_BLOCK || (tableName.IndexOf("Adult") <= -1)) || (new FormPIN().ShowDialog() == DialogResult.OK)))
+            if ((((url != null) && !url.Equals("")) && (url.Length >= 3)) && ((!RadiosStructure.APP_USER_BLOCK || (genre.IndexOf("Adult") <= -1)) || (new FormPIN().ShowDialog() == DialogResult.OK)))
             {
                 // Items under GAMES or the on-demand web table open in the browser. This branch
                 // comes before the expiry check, so it still works when expired.
                 if ((e.Node.Parent != null) && (e.Node.Parent.Tag != null) && ((e.Node.Parent.Tag.ToString() == "GAMES") || (e.Node.Parent.Tag.ToString() == RadiosStructure.TABLE_ONDEMAND_WEBS)))
                 {
                     this.axWebBrowser1.Visible = true;
-                    this.axWebBrowser1.Navigate(str2);
+                    this.axWebBrowser1.Navigate(url);
                 }
                 else if (RadiosStructure.APP_USER_EXPIRED)
                 {
                     MessageBox.Show(RadiosStructure.APP_EXPIRED);
                 }
-                else if ((str4.Length > 6) && str4.Substring(0, 7).Equals("IN SITE"))
+                else if ((resume.Length > 6) && resume.Substring(0, 7).Equals("IN SITE"))
                 {
                     Uri siteUri;
-                    if (Uri.TryCreate(type, UriKind.Absolute, out siteUri) && ((siteUri.Scheme == Uri.UriSchemeHttp) || (siteUri.Scheme == Uri.UriSchemeHttps)))
+                    if (Uri.TryCreate(address, UriKind.Absolute, out siteUri) && ((siteUri.Scheme == Uri.UriSchemeHttp) || (siteUri.Scheme == Uri.UriSchemeHttps)))
                     {
                         try
                         {
@@ -460,7 +459,7 @@ namespace BeldeRio
                             Process.Start("xdg-open", siteUri.AbsoluteUri);
                         }
                     }
-                    this.userControlBottom1.user_setOtherData(e.Node.Text, type, str4, str5);
+                    this.userControlBottom1.user_setOtherData(e.Node.Text, address, resume, schedule);
                 }
                 else
                 {
@@ -468,17 +467,17 @@ namespace BeldeRio
                     this.axWebBrowser1.Visible = false;
                     // Both suffix tests are case-sensitive. Quotes are stripped and the address is
                     // wrapped in one pair, so realplay.exe receives it as a single argument.
-                    if ((str2.Substring(str2.Length - 2, 2) == "rm") || (str2.Substring(str2.Length - 3, 3) == "ram"))
+                    if ((url.Substring(url.Length - 2, 2) == "rm") || (url.Substring(url.Length - 3, 3) == "ram"))
                     {
                         try
                         {
-                            Process.Start("realplay.exe", "\"" + str2.Replace("\"", "") + "\"");
+                            Process.Start("realplay.exe", "\"" + url.Replace("\"", "") + "\"");
                         }
                         catch
                         {
                             MessageBox.Show("Make sure you have RealPlayer installed in your system");
                         }
-                        this.userControlBottom1.user_setOtherData(e.Node.Text, type, str4, str5);
+                        this.userControlBottom1.user_setOtherData(e.Node.Text, address, resume, schedule);
                     }
                     else
                     {
@@ -486,12 +485,12 @@ namespace BeldeRio
                         {
                             // Errors from a rejected address are ignored. The details panel is
                             // still updated afterwards.
-                            this.axWindowsMediaPlayer1.URL = str2;
+                            this.axWindowsMediaPlayer1.URL = url;
                         }
                         catch
                         {
                         }
-                        this.userControlBottom1.user_setOtherData(e.Node.Text, type, str4, str5);
+                        this.userControlBottom1.user_setOtherData(e.Node.Text, address, resume, schedule);
                         if (this.axWindowsMediaPlayer1.settings.autoStart)
                         {
                             this.userControlBottom1.user_setBottonsStop(true);
@@ -509,13 +508,13 @@ namespace BeldeRio
             {
                 if (buttonTag.Equals("OLL"))
                 {
-                    string aPP_ONLINE_MEDIAGUIDE_FREE_ABOUT = RadiosStructure.APP_ONLINE_MEDIAGUIDE_FREE_ABOUT;
+                    string address = RadiosStructure.APP_ONLINE_MEDIAGUIDE_FREE_ABOUT;
                     if (RadiosStructure.APP_USER_REGISTRED)
                     {
-                        aPP_ONLINE_MEDIAGUIDE_FREE_ABOUT = RadiosStructure.APP_ONLINE_MEDIAGUIDE_FULL_ABOUT + "?UserKey=" + RadiosStructure.APP_USER_KEY;
+                        address = RadiosStructure.APP_ONLINE_MEDIAGUIDE_FULL_ABOUT + "?UserKey=" + RadiosStructure.APP_USER_KEY;
                     }
                     this.axWebBrowser1.Visible = true;
-                    this.axWebBrowser1.Navigate(aPP_ONLINE_MEDIAGUIDE_FREE_ABOUT);
+                    this.axWebBrowser1.Navigate(address);
                 }
                 else if (buttonTag.Equals("Home"))
                 {
@@ -523,30 +522,30 @@ namespace BeldeRio
                     // reveals the browser.
                     if (this.axWebBrowser1.Visible)
                     {
-                        string str2 = RadiosStructure.APP_ONLINE_MEDIAGUIDE_FREE;
+                        string address = RadiosStructure.APP_ONLINE_MEDIAGUIDE_FREE;
                         if (RadiosStructure.APP_USER_REGISTRED)
                         {
-                            str2 = RadiosStructure.APP_ONLINE_MEDIAGUIDE_FULL + "?UserKey=" + RadiosStructure.APP_USER_KEY;
+                            address = RadiosStructure.APP_ONLINE_MEDIAGUIDE_FULL + "?UserKey=" + RadiosStructure.APP_USER_KEY;
                         }
                         this.axWebBrowser1.Visible = true;
-                        this.axWebBrowser1.Navigate(str2);
+                        this.axWebBrowser1.Navigate(address);
                     }
                 }
                 else if (buttonTag.Equals("Real"))
                 {
-                    string aPP_ONLINE_MEDIAGUIDE_FREE = RadiosStructure.APP_ONLINE_MEDIAGUIDE_FREE;
+                    string address = RadiosStructure.APP_ONLINE_MEDIAGUIDE_FREE;
                     // "Real" toggles between guide and player. The guide is loaded only on the
                     // first time it is shown. Registered users get their key added as a query
                     // parameter.
                     this.axWebBrowser1.Visible = !this.axWebBrowser1.Visible;
-                    if (this.fisrtTimeHome && this.axWebBrowser1.Visible)
+                    if (this.firstTimeHome && this.axWebBrowser1.Visible)
                     {
-                        this.fisrtTimeHome = false;
+                        this.firstTimeHome = false;
                         if (RadiosStructure.APP_USER_REGISTRED)
                         {
-                            aPP_ONLINE_MEDIAGUIDE_FREE = RadiosStructure.APP_ONLINE_MEDIAGUIDE_FULL + "?UserKey=" + RadiosStructure.APP_USER_KEY;
+                            address = RadiosStructure.APP_ONLINE_MEDIAGUIDE_FULL + "?UserKey=" + RadiosStructure.APP_USER_KEY;
                         }
-                        this.axWebBrowser1.Navigate(aPP_ONLINE_MEDIAGUIDE_FREE);
+                        this.axWebBrowser1.Navigate(address);
                     }
                     // For unregistered copies, the first six calls, including the one from
                     // FormMain_Load, only raise the counter. From the seventh call on, each call
@@ -557,8 +556,8 @@ namespace BeldeRio
                         {
                             if (this.axWebBrowser1.Visible)
                             {
-                                aPP_ONLINE_MEDIAGUIDE_FREE = "http://www.media-portal.example";
-                                this.axWebBrowser1.Navigate(aPP_ONLINE_MEDIAGUIDE_FREE);
+                                address = "http://www.media-portal.example";
+                                this.axWebBrowser1.Navigate(address);
                             }
                         }
                         else
@@ -596,9 +595,7 @@ namespace BeldeRio
                         }
                         else
                         {
-                            string text = "The program is already registered!";
-                            string caption = "Satellite TV to PC";
-                            MessageBox.Show(text, caption);
+                            MessageBox.Show("The program is already registered!", "Satellite TV to PC");
                         }
                     }
                     if (buttonTag.Equals("Properties"))
@@ -616,12 +613,12 @@ namespace BeldeRio
                                 if (item.USER_newTag != null)
                                 {
                                     node.Tag = item.USER_newTag;
-                                    string text1 = LoadDataFromXML.parseXMLField(node.Tag.ToString(), RadiosStructure.TABLE_COLUMNS_NAME);
-                                    string str3 = LoadDataFromXML.parseXMLField(node.Tag.ToString(), RadiosStructure.TABLE_COLUMNS_ADDRESS);
-                                    string str4 = LoadDataFromXML.parseXMLField(node.Tag.ToString(), RadiosStructure.TABLE_COLUMNS_RESUME);
-                                    string str5 = LoadDataFromXML.parseXMLField(node.Tag.ToString(), RadiosStructure.TABLE_COLUMNS_SCHEDULE);
-                                    node.Text = text1;
-                                    this.userControlBottom1.user_setOtherData(node.Text, str3, str4, str5);
+                                    string name = LoadDataFromXML.parseXMLField(node.Tag.ToString(), RadiosStructure.TABLE_COLUMNS_NAME);
+                                    string address = LoadDataFromXML.parseXMLField(node.Tag.ToString(), RadiosStructure.TABLE_COLUMNS_ADDRESS);
+                                    string resume = LoadDataFromXML.parseXMLField(node.Tag.ToString(), RadiosStructure.TABLE_COLUMNS_RESUME);
+                                    string schedule = LoadDataFromXML.parseXMLField(node.Tag.ToString(), RadiosStructure.TABLE_COLUMNS_SCHEDULE);
+                                    node.Text = name;
+                                    this.userControlBottom1.user_setOtherData(node.Text, address, resume, schedule);
                                 }
                                 else
                                 {
@@ -639,12 +636,12 @@ namespace BeldeRio
                     }
                     if (buttonTag.Equals("New"))
                     {
-                        FormItem item2 = new FormItem();
-                        if (item2.ShowDialog() == DialogResult.OK)
+                        FormItem item = new FormItem();
+                        if (item.ShowDialog() == DialogResult.OK)
                         {
                             this.userControlMenuLeft1.USER_reloadData();
                         }
-                        item2.Dispose();
+                        item.Dispose();
                     }
                     if (buttonTag.Equals("Web"))
                     {
@@ -657,21 +654,20 @@ namespace BeldeRio
                     }
                     if (buttonTag.Equals("Remove"))
                     {
-                        TreeNode node2 = this.userControlMenuLeft1.USER_GettreeNode();
-                        if (node2 != null)
+                        TreeNode node = this.userControlMenuLeft1.USER_GettreeNode();
+                        if (node != null)
                         {
                             // Nothing is removed unless OK is chosen.
                             if (MessageBox.Show(this, "Sure ?", "Remove Item", MessageBoxButtons.OKCancel) != DialogResult.OK)
                             {
                                 return;
                             }
-                            string source = "";
-                            string str7 = "";
-                            string s = node2.Tag.ToString();
-                            LoadDataFromXML.parseXMLString(s, out str7, out source);
+                            string file = "";
+                            string url = "";
+                            LoadDataFromXML.parseXMLString(node.Tag.ToString(), out url, out file);
                             // The stored entry is deleted first, and then the tree node.
-                            LoadDataFromXML.removeItem(source, str7);
-                            node2.Remove();
+                            LoadDataFromXML.removeItem(file, url);
+                            node.Remove();
                         }
                     }
                     if (buttonTag.Equals("Options"))
@@ -687,19 +683,18 @@ namespace BeldeRio
                     }
                     if (buttonTag.Equals("AddFavorites"))
                     {
-                        TreeNode node3 = this.userControlMenuLeft1.USER_GettreeNode();
-                        if (node3 != null)
+                        TreeNode node = this.userControlMenuLeft1.USER_GettreeNode();
+                        if (node != null)
                         {
-                            string xMLString = node3.Tag.ToString();
-                            string name = "";
                             string url = "";
-                            string program = "";
+                            string address = "";
                             string resume = "";
-                            string ondemand_webs = "";
-                            LoadDataFromXML.parseXMLString(xMLString, out name, out url, out program, out resume, out ondemand_webs);
+                            string schedule = "";
+                            string genre = "";
+                            LoadDataFromXML.parseXMLString(node.Tag.ToString(), out url, out address, out resume, out schedule, out genre);
                             // A copy is saved under the favourites table with the node's display
                             // text. The tree is then reloaded so the new favourite appears.
-                            LoadDataFromXML.SaveToXML(RadiosStructure.TABLE_FAVORITES_NAME, node3.Text, name, "", url, program, ondemand_webs, resume);
+                            LoadDataFromXML.SaveToXML(RadiosStructure.TABLE_FAVORITES_NAME, node.Text, url, "", address, resume, genre, schedule);
                             this.userControlMenuLeft1.USER_reloadData();
                         }
                     }
