@@ -126,14 +126,14 @@ namespace BeldeRio
 				Text="Edit Item Propierties";
 				string name = "";
 				string address = "";
-				string address2 = "";
+				string version = "";
 				string country = "";
 				string web = "";
 				string genre = "";
 				string description = "";
 				string scheduleAddress = "";
 				
-				LoadDataFromXML.Admin_getAllItemData( _DataToEdit, out _FileToEdit, out address, out name, out country, out web, out genre, out address2, out description, out scheduleAddress );
+				LoadDataFromXML.Admin_getAllItemData( _DataToEdit, out _FileToEdit, out address, out name, out country, out web, out genre, out version, out description, out scheduleAddress );
 				// Keeps the address as loaded so the save can still find the stored entry if the
 				// user changes the address.
 				_oldURLToEdit = address;
@@ -496,7 +496,7 @@ namespace BeldeRio
 				if ( comboBoxGenre.Text.Equals("Free Music") ) 
 					genre = "Free Music\\" + comboBoxSubGenre.Text;
 
-				string Type = comboBoxCategories.Text;
+				string category = comboBoxCategories.Text;
 				string name = textBoxName.Text;
 				string address = textBoxUrl.Text;
 				string country = listBoxCountry.Text;
@@ -506,13 +506,12 @@ namespace BeldeRio
 				
 				if ( _DataToEdit != null )
 				{
-					string tempGenre = genre;
 					string version = LoadDataFromXML.parseXMLField( _DataToEdit, RadiosStructure.TABLE_COLUMNS_VER );
 					string fileName = LoadDataFromXML.parseXMLField( _DataToEdit, RadiosStructure.TABLE_COLUMNS_FILE );
 					
 					// The address is passed through Cryption.Encrypt in the tag, while the other
 					// fields are stored as entered.
-					_newTag = LoadDataFromXML.generateXMLString( name, Cryption.Encrypt(address) , web, description, country, tempGenre, version, fileName, scheduleAddress );
+					_newTag = LoadDataFromXML.generateXMLString( name, Cryption.Encrypt(address) , web, description, country, genre, version, fileName, scheduleAddress );
 				}
 								
 				if ( _DataToEdit != null )
@@ -523,15 +522,15 @@ namespace BeldeRio
 					LoadDataFromXML.Admin_saveAllItemData( _oldURLToEdit, address2, _FileToEdit, name, web, genre, description, country, scheduleAddress );
 				}
 				else
-					LoadDataFromXML.SaveToXML(Type, name, address, country, web, description, genre, scheduleAddress);
+					LoadDataFromXML.SaveToXML(category, name, address, country, web, description, genre, scheduleAddress);
 		
 				//Save Data to File Ok
 				MessageBox.Show("Saved OK");
 				this.Close();
 			}	
-			catch(Exception asd)
+			catch(Exception ex)
 			{
-				MessageBox.Show( asd.Message );
+				MessageBox.Show( ex.Message );
 				this.DialogResult = DialogResult.None;
 			}
 		}
@@ -608,9 +607,9 @@ namespace BeldeRio
 
 		private void buttonCheck_Click(object sender, System.EventArgs e)
 		{
-			string gendre = comboBoxCategories.Text;
+			string category = comboBoxCategories.Text;
 			// The search is limited to the currently selected category.
-			string ret = LoadDataFromXML.searchForChannel( textBoxUrl.Text, gendre );
+			string ret = LoadDataFromXML.searchForChannel( textBoxUrl.Text, category );
 			
 			// A null result means the address was not found; any other value is shown to the user.
 			if ( ret != null )

@@ -142,7 +142,7 @@ namespace BeldeRio
 			
 		}
 
-		private void FormItem_Load(System.Object sender, System.EventArgs e)
+		private void FormOptions_Load(System.Object sender, System.EventArgs e)
 		{
 			String APP_USER_BLOCK_SETUP = LoadDataFromSetup.getSetupData("APP_USER_BLOCK");	
 		
@@ -443,7 +443,7 @@ namespace BeldeRio
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Options";
-			this.Load += new System.EventHandler(this.FormItem_Load);
+			this.Load += new System.EventHandler(this.FormOptions_Load);
 			this.panelBack.ResumeLayout(false);
 			this.panelBox.ResumeLayout(false);
 			this.panel1.ResumeLayout(false);
