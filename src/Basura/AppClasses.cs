@@ -14,7 +14,7 @@ namespace BeldeRio.Basura
 		{
 		}
 
-		public static string getData(string genredd)
+		public static string getData(string genre)
 		{
 			string ret=null;
 			string FileName="Tec.xml";
@@ -55,15 +55,15 @@ namespace BeldeRio.Basura
             country = "";
 
         }
-        public void processData(string file, string countt)
+        public void processData(string file, string countryName)
         {
             try
             {
                 FileName = file;
-                country = countt;
-                string trimme = ReadFile().Trim();
+                country = countryName;
+                string trimmed = ReadFile().Trim();
 
-                string[] slines = trimme.Split(System.Environment.NewLine.ToCharArray());
+                string[] slines = trimmed.Split(System.Environment.NewLine.ToCharArray());
 
                 string key = "<li><a href=";
                 string url = "";
@@ -84,12 +84,12 @@ namespace BeldeRio.Basura
                             if (pos3 < pos2) continue;
                             url = line.Substring(pos2, pos3 - pos2);
 
-                            name = url;
+                            web = url;
 
                             int pos4 = line1.IndexOf("</a>");
-                            web = line.Substring(pos3 + 2, pos4 - (pos3 + 2));
+                            name = line.Substring(pos3 + 2, pos4 - (pos3 + 2));
 
-                            LoadDataFromXML.SaveToXML(RadiosStructure.TABLE_ONDEMAND_WEBS, web, name, country, url,
+                            LoadDataFromXML.SaveToXML(RadiosStructure.TABLE_ONDEMAND_WEBS, name, web, country, url,
                                 des,"News","");
 
                         }
@@ -207,13 +207,13 @@ namespace BeldeRio.Basura
             }
             return ret;
         }
-        public void processData(string file, string countt)
+        public void processData(string file, string countryName)
         {
 
             FileName = file;
-            country = countt;
-            string trimme = ReadFile().Trim();
-            string[] lines = trimme.Split(System.Environment.NewLine.ToCharArray());
+            country = countryName;
+            string trimmed = ReadFile().Trim();
+            string[] lines = trimmed.Split(System.Environment.NewLine.ToCharArray());
 
             string key = "<td class=\"cell\" valign=\"top\"><a href=\"";
             string key2 = "<td class=\"cell\"><a href=\"";
@@ -340,8 +340,8 @@ namespace BeldeRio.Basura
         public void processData(string file)
         {
             FileName = file;
-            string trimme = ReadFile().Trim();
-            string[] lines = trimme.Split(System.Environment.NewLine.ToCharArray());
+            string trimmed = ReadFile().Trim();
+            string[] lines = trimmed.Split(System.Environment.NewLine.ToCharArray());
 
 
             string name = "";
@@ -358,14 +358,14 @@ namespace BeldeRio.Basura
                 if (pos1 >-1 && i + 6 < lines.Length)
                 {
                     country = line.Substring(pos1+1, line.Length - pos1-1);
-                    f = getWebName(lines[i + 2], out name, out web);
+                    f = getWebName(lines[i + 2], out web, out name);
                     href = lines[i + 4];
                     onmousedown = lines[i + 6];
 
 
                     if (f && LoadDataFromXML.searchForChannel(href, RadiosStructure.TABLE_TV_NAME) == null)
                     {
-                        LoadDataFromXML.SaveToXML(RadiosStructure.TABLE_TV_NAME, web, href, country, name, onmousedown, "General","");
+                        LoadDataFromXML.SaveToXML(RadiosStructure.TABLE_TV_NAME, name, href, country, web, onmousedown, "General","");
                         f = false;
                     }
                 }
