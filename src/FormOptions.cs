@@ -114,13 +114,13 @@ namespace BeldeRio
 
 		private void buttonSaveNewPIN_Click(object sender, System.EventArgs e)
 		{
-			LoadDataFromSetup.saveSetuData("APP_USER_PIN",this.textBoxPINC2.Text);
+			LoadDataFromSetup.saveSetupData("APP_USER_PIN",this.textBoxPINC2.Text);
 			RadiosStructure.APP_USER_PIN=this.textBoxPINC2.Text;
 		}
 
 		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
 		{
-			LoadDataFromSetup.saveSetuData("APP_ADULT_WARNING",this.checkBox1.Checked ? "1" : "0");
+			LoadDataFromSetup.saveSetupData("APP_ADULT_WARNING",this.checkBox1.Checked ? "1" : "0");
 			RadiosStructure.APP_ADULT_WARNING=this.checkBox1.Checked;
 		}
 
@@ -131,12 +131,12 @@ namespace BeldeRio
 		{
 			if(this.checkBoxBlock.Checked)
 			{
-				LoadDataFromSetup.saveSetuData("APP_USER_BLOCK","1");
+				LoadDataFromSetup.saveSetupData("APP_USER_BLOCK","1");
 				RadiosStructure.APP_USER_BLOCK =true;
 			}
 			else
 			{
-				LoadDataFromSetup.saveSetuData("APP_USER_BLOCK","0");
+				LoadDataFromSetup.saveSetupData("APP_USER_BLOCK","0");
 				RadiosStructure.APP_USER_BLOCK=false;
 			}
 			

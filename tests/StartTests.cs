@@ -50,7 +50,7 @@ namespace BeldeRio.Tests
 		public void SetupReadAtStartBlocksAdultItemsBehindThePin()
 		{
 			CopyCatalog();
-			LoadDataFromSetup.saveSetuData("APP_USER_BLOCK", "1");
+			LoadDataFromSetup.saveSetupData("APP_USER_BLOCK", "1");
 			Sta(() =>
 			{
 				Dialogs(RunMain, main =>
@@ -69,7 +69,7 @@ namespace BeldeRio.Tests
 		[Fact]
 		public void AdminModeFromSetupShowsTheImportButtons()
 		{
-			LoadDataFromSetup.saveSetuData("APP_ADMIN_MODE", "1");
+			LoadDataFromSetup.saveSetupData("APP_ADMIN_MODE", "1");
 			Sta(() =>
 			{
 				Dialogs(RunMain, main =>

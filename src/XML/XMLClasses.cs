@@ -59,10 +59,10 @@ namespace BeldeRio.XML
 			return registryKey;
 		}
 
-        static public void setRegistryKey(string keyValueTimer)
+        static public void setRegistryKey(string keyValue)
         {
             RegistryKey key = Registry.Users.CreateSubKey(ClassRegistry.SUBKEY);
-            key.SetValue(ClassRegistry.KEYVALUE, keyValueTimer);
+            key.SetValue(ClassRegistry.KEYVALUE, keyValue);
         }
 
 
@@ -199,73 +199,73 @@ namespace BeldeRio.XML
         }
         static public ArrayList loadArrayGenre()
         {
-            ArrayList countries = new ArrayList();
+            ArrayList genres = new ArrayList();
 
-            countries.Add("General");
-            countries.Add("Business");
-            countries.Add("Government");
-            countries.Add("Humor");
-            countries.Add("Latina"); 
-            countries.Add("Music-General"); 
-            countries.Add("Music-Classical"); 
-            countries.Add("Music-Country"); 
-            countries.Add("Music-Jazz"); 
-            countries.Add("Music-HipHop");
-            countries.Add("Movies");             
-            countries.Add("News"); 
-            countries.Add("Kids");       
-            countries.Add("Pop/Rock");      
-            countries.Add("Politics"); 
-            countries.Add("Religion"); 
-            countries.Add("Sport");
-            countries.Add("Traffic");
-            countries.Add("Weather");
-            countries.Add("Science");
+            genres.Add("General");
+            genres.Add("Business");
+            genres.Add("Government");
+            genres.Add("Humor");
+            genres.Add("Latina"); 
+            genres.Add("Music-General"); 
+            genres.Add("Music-Classical"); 
+            genres.Add("Music-Country"); 
+            genres.Add("Music-Jazz"); 
+            genres.Add("Music-HipHop");
+            genres.Add("Movies");             
+            genres.Add("News"); 
+            genres.Add("Kids");       
+            genres.Add("Pop/Rock");      
+            genres.Add("Politics"); 
+            genres.Add("Religion"); 
+            genres.Add("Sport");
+            genres.Add("Traffic");
+            genres.Add("Weather");
+            genres.Add("Science");
            
             
-            return countries;
+            return genres;
 
         }
         static public ArrayList loadArrayMusicGenre() 
         {
-            ArrayList countries = new ArrayList();
+            ArrayList genres = new ArrayList();
 
-            countries.Add("MusicGeneral");
-            countries.Add("Country");
-            countries.Add("Classical");
-            countries.Add("Childrens");
-            countries.Add("Dance");
-            countries.Add("HipHop");  
-            countries.Add("Jazz/Blues"); 
-            countries.Add("Latina"); 
-            countries.Add("Metal"); 
-            countries.Add("Pop");
-            countries.Add("Rock");
-            countries.Add("Rap/RB");
-            countries.Add("Reggae");
-            return countries;
+            genres.Add("MusicGeneral");
+            genres.Add("Country");
+            genres.Add("Classical");
+            genres.Add("Childrens");
+            genres.Add("Dance");
+            genres.Add("HipHop");  
+            genres.Add("Jazz/Blues"); 
+            genres.Add("Latina"); 
+            genres.Add("Metal"); 
+            genres.Add("Pop");
+            genres.Add("Rock");
+            genres.Add("Rap/RB");
+            genres.Add("Reggae");
+            return genres;
         }
         static public ArrayList loadArrayOnDemandGenre()
         {
             
-            ArrayList countries = new ArrayList();
+            ArrayList genres = new ArrayList();
 
-            countries.Add("Animation/Cartoons");
-            countries.Add("Archaeologic");
-            countries.Add("Comedy");
-            countries.Add("Free Music");  
-            countries.Add("History"); 
-            countries.Add("Lear English");
-            countries.Add("Lear Spanish"); 
-            countries.Add("Others");
-            countries.Add("Nature"); 
-            countries.Add("Movies"); 
-            countries.Add("Movies Preview"); 
-           countries.Add("Kids"); 
-           countries.Add("Spanish");
-           countries.Add("Technology");
-           countries.Add("Travel");
-           return countries;
+            genres.Add("Animation/Cartoons");
+            genres.Add("Archaeologic");
+            genres.Add("Comedy");
+            genres.Add("Free Music");  
+            genres.Add("History"); 
+            genres.Add("Lear English");
+            genres.Add("Lear Spanish"); 
+            genres.Add("Others");
+            genres.Add("Nature"); 
+            genres.Add("Movies"); 
+            genres.Add("Movies Preview"); 
+           genres.Add("Kids"); 
+           genres.Add("Spanish");
+           genres.Add("Technology");
+           genres.Add("Travel");
+           return genres;
         }
 
     }
@@ -363,11 +363,11 @@ namespace BeldeRio.XML
             foreach (System.IO.FileInfo fileInDir in dir.GetFiles("*.*"))
             {
                 TreeNode vNode = new TreeNode();
-                string nca = fileInDir.Name;
-                string urla = fileInDir.FullName;
+                string name = fileInDir.Name;
+                string url = fileInDir.FullName;
 
-                vNode.Text = nca;
-                vNode.Tag = LoadDataFromXML.generate_Local_XMLString(nca, urla);
+                vNode.Text = name;
+                vNode.Tag = LoadDataFromXML.generate_Local_XMLString(name, url);
                 vNode.ImageIndex = 1;
                 vNode.SelectedImageIndex = 1;
                 fillNode.Nodes.Add(vNode);
@@ -457,7 +457,7 @@ namespace BeldeRio.XML
                 return null;
             }
         }
-        static public void saveSetuData(string name,  string confy)
+        static public void saveSetupData(string name,  string value)
         {
             string FileName = RadiosStructure.APP_FILE_NAME_SETUP;
             string table = "SETUP";
@@ -466,7 +466,7 @@ namespace BeldeRio.XML
                 DataSet mySetData = new DataSet();
 
 
-                DataRow vNode = null;
+                DataRow row = null;
                 bool newOne= false;
 
                 if (File.Exists(FileName))
@@ -476,7 +476,7 @@ namespace BeldeRio.XML
 
                     if (foundRows.Length > 0)
                     {
-                        vNode = foundRows[0];
+                        row = foundRows[0];
                     }
                     else
                     {
@@ -494,15 +494,15 @@ namespace BeldeRio.XML
 
                 if (newOne)
                 {
-                    vNode = mySetData.Tables[table].NewRow();
+                    row = mySetData.Tables[table].NewRow();
                 }
                 
-                vNode[RadiosStructure.TABLE_COLUMNS_NAME] = name;
-                vNode[RadiosStructure.TABLE_COLUMNS_VER] = confy;
+                row[RadiosStructure.TABLE_COLUMNS_NAME] = name;
+                row[RadiosStructure.TABLE_COLUMNS_VER] = value;
 
                 if (newOne)
                 {
-                    mySetData.Tables[table].Rows.Add(vNode);
+                    mySetData.Tables[table].Rows.Add(row);
                 }
 
                 mySetData.AcceptChanges();
