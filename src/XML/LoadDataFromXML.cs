@@ -48,7 +48,7 @@ public class LoadDataFromXML
             Datos = new DataSet();
             //Carga el XML
             Datos.ReadXml(sfile);
-            UpdateDataFromWeb.checkColunms(table, Datos);
+            UpdateDataFromWeb.checkColumns(table, Datos);
             string find = RadiosStructure.TABLE_COLUMNS_RESUME + " like '%" + escapeFilterValue(word) + "%'";
             DataRow[] foundRows;
             foundRows = Datos.Tables[table].Select(find);
@@ -204,7 +204,7 @@ public class LoadDataFromXML
             if (sfile == RadiosStructure.APP_FILE_NAME_WEBS) table = RadiosStructure.TABLE_ONDEMAND_WEBS;
 
             if (table.Equals("")) return null;
-            UpdateDataFromWeb.checkColunms(table, Datos);
+            UpdateDataFromWeb.checkColumns(table, Datos);
             // URLs are stored encrypted, so the lookup compares encrypted values. This only works
             // if Cryption.Encrypt gives the same output for the same input every time. The
             // encrypted text is not quote-escaped in the filter.
@@ -276,15 +276,15 @@ public class LoadDataFromXML
         ArrayList mnu = CountriesClass.loadArray();
         
         
-        string xr = "";
-        string hsr = "";
-        string fsr = "";
+        string html = "";
+        string rows = "";
+        string sfile = "";
         
         for (int i = 0; i < mnu.Count; i++)
         {
             string scountry = mnu[i].ToString();
-            fsr = RadiosStructure.APP_FILE_NAME_WEBS;
-            hsr = jobs_getList(fsr, scountry);
+            sfile = RadiosStructure.APP_FILE_NAME_WEBS;
+            rows = jobs_getList(sfile, scountry);
             // This renaming happens after jobs_getList has already run, so the lookup still uses
             // the stored country names.
             if (scountry == "USA (A-G)" || scountry == "USA (H-P)" || scountry == "USA (Q-Z)")
@@ -292,13 +292,13 @@ public class LoadDataFromXML
                 scountry = "USA";
             }
             if (scountry == "U. KINGDOM") scountry = "United Kingdom"; 
-            xr = xr + "<table>" + Environment.NewLine;
-            xr = xr + "<tr>" + Environment.NewLine;
-            xr = xr + "<td width='5%'>&nbsp;</td>";
-            xr = xr + "<td width='95%'><b><font color='#000080'>" + scountry + " *********************** </font></b></td>" + Environment.NewLine;
-            xr = xr + "</tr>" + Environment.NewLine;
-            xr = xr + hsr + Environment.NewLine;
-            xr = xr + "</table>" + Environment.NewLine;
+            html = html + "<table>" + Environment.NewLine;
+            html = html + "<tr>" + Environment.NewLine;
+            html = html + "<td width='5%'>&nbsp;</td>";
+            html = html + "<td width='95%'><b><font color='#000080'>" + scountry + " *********************** </font></b></td>" + Environment.NewLine;
+            html = html + "</tr>" + Environment.NewLine;
+            html = html + rows + Environment.NewLine;
+            html = html + "</table>" + Environment.NewLine;
         }
 
 
@@ -306,7 +306,7 @@ public class LoadDataFromXML
         FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write);
         StreamWriter m_streamWriter = new StreamWriter(fs);
         m_streamWriter.BaseStream.Seek(0, SeekOrigin.End);
-        m_streamWriter.Write(xr);
+        m_streamWriter.Write(html);
         m_streamWriter.Flush();
         m_streamWriter.Close();
 
@@ -398,14 +398,14 @@ public class LoadDataFromXML
     /// </summary>
     public static void loadCountryData(System.Windows.Forms.TreeNode fillNode, string newItem)
     {
-        int newCountsO = 0;
-        int newCountsR = 0;
+        int newCountsRadio = 0;
+        int newCountsTV = 0;
         System.Windows.Forms.TreeNode n = new System.Windows.Forms.TreeNode();
         n.Text = RadiosStructure.TABLE_RADIO_NAME;
         n.ImageIndex = 1;
         if (System.IO.File.Exists(RadiosStructure.APP_FILE_NAME_RADIO))
         {
-           newCountsO = LoadFromXML_Radios(n, RadiosStructure.APP_FILE_NAME_RADIO, RadiosStructure.TABLE_RADIO_NAME, 1, newItem);
+           newCountsRadio = LoadFromXML_Radios(n, RadiosStructure.APP_FILE_NAME_RADIO, RadiosStructure.TABLE_RADIO_NAME, 1, newItem);
         }
         fillNode.Nodes.Add(n);
         System.Windows.Forms.TreeNode n1 = new System.Windows.Forms.TreeNode();
@@ -413,7 +413,7 @@ public class LoadDataFromXML
         n1.ImageIndex = 2;
         if (System.IO.File.Exists(RadiosStructure.APP_FILE_NAME_TV))
         {
-            newCountsR = LoadFromXML_Radios(n1, RadiosStructure.APP_FILE_NAME_TV, RadiosStructure.TABLE_TV_NAME, 2, newItem);
+            newCountsTV = LoadFromXML_Radios(n1, RadiosStructure.APP_FILE_NAME_TV, RadiosStructure.TABLE_TV_NAME, 2, newItem);
         }
         fillNode.Nodes.Add(n1);
         //List of webs newsewers
@@ -426,7 +426,7 @@ public class LoadDataFromXML
             LoadFromXML_Radios(n1, RadiosStructure.APP_FILE_NAME_WEBS, RadiosStructure.TABLE_ONDEMAND_WEBS, 9, newItem);
         }
         fillNode.Nodes.Add(n1);
-        fillNode.Text = "(" + newCountsO.ToString("00") + "/" + newCountsR.ToString("00") + ") " +  fillNode.Text;
+        fillNode.Text = "(" + newCountsRadio.ToString("00") + "/" + newCountsTV.ToString("00") + ") " +  fillNode.Text;
     }
     /// <summary>
     /// Builds the whole root tree. Country, genre and on-demand branches hold only category nodes;
@@ -578,13 +578,13 @@ public class LoadDataFromXML
     public static void loadGenreData(System.Windows.Forms.TreeNode fillNode, string newItem)
     {
         System.Windows.Forms.TreeNode n = new System.Windows.Forms.TreeNode();
-        int newCountsO = 0;
-        int newCountsR = 0;
+        int newCountsRadio = 0;
+        int newCountsTV = 0;
         n.Text = RadiosStructure.TABLE_RADIO_NAME;
         n.ImageIndex = 1;
         if (System.IO.File.Exists(RadiosStructure.APP_FILE_NAME_RADIO))
         {
-            newCountsO = LoadFromXML_Radios(n, RadiosStructure.APP_FILE_NAME_RADIO, RadiosStructure.TABLE_RADIO_NAME, 1, "#" + newItem);
+            newCountsRadio = LoadFromXML_Radios(n, RadiosStructure.APP_FILE_NAME_RADIO, RadiosStructure.TABLE_RADIO_NAME, 1, "#" + newItem);
         }
         fillNode.Nodes.Add(n);
         System.Windows.Forms.TreeNode n1 = new System.Windows.Forms.TreeNode();
@@ -592,7 +592,7 @@ public class LoadDataFromXML
         n1.ImageIndex = 2;
         if (System.IO.File.Exists(RadiosStructure.APP_FILE_NAME_TV))
         {
-            newCountsR = LoadFromXML_Radios(n1, RadiosStructure.APP_FILE_NAME_TV, RadiosStructure.TABLE_TV_NAME, 2, "#" + newItem);
+            newCountsTV = LoadFromXML_Radios(n1, RadiosStructure.APP_FILE_NAME_TV, RadiosStructure.TABLE_TV_NAME, 2, "#" + newItem);
         }
         fillNode.Nodes.Add(n1);
         //Loading webs NEWspapers
@@ -605,9 +605,9 @@ public class LoadDataFromXML
             LoadFromXML_Radios(n1, RadiosStructure.APP_FILE_NAME_WEBS, RadiosStructure.TABLE_ONDEMAND_WEBS, 9, "#" + newItem);
         }
         fillNode.Nodes.Add(n1);
-        if (newCountsO > 0 || newCountsR > 0)
+        if (newCountsRadio > 0 || newCountsTV > 0)
         {
-            fillNode.Text = "(" + newCountsO.ToString("00")  + "/" + newCountsR.ToString("00") + ") " + fillNode.Text;
+            fillNode.Text = "(" + newCountsRadio.ToString("00")  + "/" + newCountsTV.ToString("00") + ") " + fillNode.Text;
         }
     }
     private static void loadOndemand(System.Windows.Forms.TreeNode fillNode)
@@ -679,7 +679,7 @@ public class LoadDataFromXML
             DataRow[] foundRows;
             // Adds any columns that the row reads below but an older file lacks, so the indexers
             // do not throw on missing columns.
-            UpdateDataFromWeb.checkColunms(table, Datos);
+            UpdateDataFromWeb.checkColumns(table, Datos);
             if (country.Equals ("")) foundRows = Datos.Tables[table].Select("", RadiosStructure.TABLE_COLUMNS_NAME);
             else
             {
@@ -866,11 +866,11 @@ public class LoadDataFromXML
             }
             if (Datos.Tables[categorie] == null)
             {
-                // A newly created table has no columns yet; checkColunms must add them before the
+                // A newly created table has no columns yet; checkColumns must add them before the
                 // row is filled.
                 Datos.Tables.Add(categorie);
             }
-            UpdateDataFromWeb.checkColunms(categorie, Datos);
+            UpdateDataFromWeb.checkColumns(categorie, Datos);
             DataRow row = Datos.Tables[categorie].NewRow();
             row[RadiosStructure.TABLE_COLUMNS_NAME] = name;
             row[RadiosStructure.TABLE_COLUMNS_COUNTRY] = country;
@@ -912,8 +912,7 @@ public class LoadDataFromXML
                 Datos = new DataSet();
                 //Carga el XML
                 Datos.ReadXml(sfile);
-                UpdateDataFromWeb.checkColunms(table, Datos);
-                UpdateDataFromWeb.checkColunms(table, Datos);
+                UpdateDataFromWeb.checkColumns(table, Datos);
                 DataRow[] foundRows;
                 foundRows = Datos.Tables[table].Select(RadiosStructure.TABLE_COLUMNS_URL + " ='" + Cryption.Encrypt(url) + "'");
                 if (foundRows.Length >0)

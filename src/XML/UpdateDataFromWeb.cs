@@ -19,17 +19,17 @@ namespace BeldeRio.XML
 		{
 		}
 
-		public static void checkColunms(string table, DataSet Datos)
+		public static void checkColumns(string table, DataSet Datos)
 		{
-			addColunms(Datos.Tables[table], COLUMNS);
+			addColumns(Datos.Tables[table], COLUMNS);
 		}
 
-		public static void checkColunmsSetup(string table, DataSet Datos)
+		public static void checkColumnsSetup(string table, DataSet Datos)
 		{
-			addColunms(Datos.Tables[table], COLUMNS_SETUP);
+			addColumns(Datos.Tables[table], COLUMNS_SETUP);
 		}
 
-		private static void addColunms(DataTable dataTable, string[] columns)
+		private static void addColumns(DataTable dataTable, string[] columns)
 		{
 			foreach (string column in columns)
 			{
@@ -76,7 +76,7 @@ namespace BeldeRio.XML
 				if (table == RadiosStructure.TABLE_ONDEMAND_WEBS) sfile = RadiosStructure.APP_FILE_NAME_WEBS;
 				DataSet webData = new DataSet();
 				webData.ReadXml(RadiosStructure.APP_URL_UPDATE + sfile);
-				checkColunms(table, webData);
+				checkColumns(table, webData);
 				DataSet Datos = new DataSet();
 				if (File.Exists(sfile))
 				{
@@ -86,7 +86,7 @@ namespace BeldeRio.XML
 				{
 					Datos.Tables.Add(table);
 				}
-				checkColunms(table, Datos);
+				checkColumns(table, Datos);
 
 				Hashtable localRows = new Hashtable();
 				foreach (DataRow row in Datos.Tables[table].Rows)

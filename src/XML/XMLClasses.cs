@@ -387,7 +387,7 @@ namespace BeldeRio.XML
 
                 string table = RadiosStructure.TABLE_ONDEMAND_GAMES;                
 
-                UpdateDataFromWeb.checkColunms(table, mySetData);
+                UpdateDataFromWeb.checkColumns(table, mySetData);
 
                 DataRow[] foundRows = mySetData.Tables[table].Select("", RadiosStructure.TABLE_COLUMNS_NAME);
                 count =foundRows.Length;
@@ -489,7 +489,7 @@ namespace BeldeRio.XML
                     mySetData.Tables.Add(table);
                 }
 
-                UpdateDataFromWeb.checkColunmsSetup(table, mySetData);
+                UpdateDataFromWeb.checkColumnsSetup(table, mySetData);
 
 
                 if (newOne)
