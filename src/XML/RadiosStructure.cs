@@ -37,7 +37,7 @@ namespace BeldeRio.XML
 		public const string APP_FILE_NAME_SETUP = "setup.xml";
 
 		public static Color APP_BACKCOLOR_FRAME = Color.Gray;
-		public static Color APP_BACKCOLOR_BODY = Color.FromArgb(0x40, 0x40, 0x40);
+		public static Color APP_BACKCOLOR_BODY = Color.FromArgb(64, 64, 64);
 
 		public const string APP_ONLINE_MEDIAGUIDE_FREE = "http://www.media-portal.example/guide.php";
 		public const string APP_ONLINE_MEDIAGUIDE_FULL = "http://www.media-portal.example/guidefull.php";
